@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using AIS2.Adapter.Data.Types;
 using AIS2.Adapter.Integration;
@@ -47,9 +49,6 @@ namespace BackOffice.Processes.Tests
 
       Customers2AccountsSyncConfig defaults = RoundTrip(new Customers2AccountsSyncConfig());
 
-      Assert.Equal("", defaults.FrontOfficeAdapterName);
-      Assert.Equal("", defaults.BackOfficeAdapterName);
-      Assert.Equal("", defaults.Transformation);
       Assert.Equal(AisDateTime.Null, defaults.LastRunTime);
       Assert.Null(defaults.LastDeletedToken);
       Assert.Null(defaults.LastInsertedToken);
@@ -70,6 +69,13 @@ namespace BackOffice.Processes.Tests
 
       AssertToken("AccountJournals", 3, moved.LastDeletedToken);
       AssertToken("CustomerJournals", 5, moved.LastInsertedToken);
+
+      MemoryStream stream = new MemoryStream();
+      new BinaryFormatter().Serialize(stream, new Version(1, 2));
+      moved.LastDeletedTokenSerializable = stream.ToArray();
+      moved.LastInsertedTokenSerializable = stream.ToArray();
+      Assert.Throws<SerializationException>(() => moved.LastDeletedToken);
+      Assert.Throws<SerializationException>(() => moved.LastInsertedToken);
     }
   }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using AIS2.Adapter.Integration;
@@ -43,6 +44,7 @@ namespace BackOffice.Processes.Configuration
 
         MemoryStream memStream;
         BinaryFormatter binFormatter = new BinaryFormatter();
+        binFormatter.Binder = new JournalTokenBinder();
 
         memStream = new MemoryStream(this.byteArrLastDeletedToken);
 
@@ -94,6 +96,7 @@ namespace BackOffice.Processes.Configuration
 
         MemoryStream memStream;
         BinaryFormatter binFormatter = new BinaryFormatter();
+        binFormatter.Binder = new JournalTokenBinder();
 
         memStream = new MemoryStream(this.byteArrLastInsertedToken);
 
@@ -165,5 +168,20 @@ namespace BackOffice.Processes.Configuration
     }
 
     #endregion
+
+    private sealed class JournalTokenBinder : SerializationBinder
+    {
+      public override Type BindToType(string assemblyName, string typeName)
+      {
+        Type type = Type.GetType(typeName + ", " + assemblyName);
+
+        if (type == null || !typeof(IJournalToken).IsAssignableFrom(type))
+        {
+          throw new SerializationException(typeName + " is not a journal token.");
+        }
+
+        return type;
+      }
+    }
   }
 }
