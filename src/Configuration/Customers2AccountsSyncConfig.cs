@@ -50,10 +50,7 @@ namespace BackOffice.Processes.Configuration
 
         try
         {
-          object deserializedObject = binFormatter.Deserialize(memStream);
-          IJournalToken deserializedToken = (IJournalToken)deserializedObject;
-
-          return deserializedToken;
+          return (IJournalToken)binFormatter.Deserialize(memStream);
         }
         finally
         {
@@ -102,10 +99,7 @@ namespace BackOffice.Processes.Configuration
 
         try
         {
-          object deserializedObject = binFormatter.Deserialize(memStream);
-          IJournalToken deserializedToken = (IJournalToken)deserializedObject;
-
-          return deserializedToken;
+          return (IJournalToken)binFormatter.Deserialize(memStream);
         }
         finally
         {
